@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ConfiguradorBaseDados.Tests
+{
+    /// <summary>
+    /// Drives the form as Program.Main builds it, in a temporary site root made the current
+    /// directory. Message boxes are closed by a timer and counted.
+    /// </summary>
+    public class ConfigurarBaseDadosTests : IDisposable
+    {
+        private const string ASP = "ASP/SiglaWebConnectionStrings.asp";
+        private const string CONFIG = "SiglaWebConnectionStrings.config";
+
+        private readonly string diretorioOriginal = Environment.CurrentDirectory;
+        private readonly string site = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private ConfigurarBaseDados form;
+        private Timer timer;
+        private int mensagens;
+
+        public ConfigurarBaseDadosTests()
+        {
+            Directory.CreateDirectory(Path.Combine(site, "ASP"));
+            Environment.CurrentDirectory = site;
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+            form.Dispose();
+            Environment.CurrentDirectory = diretorioOriginal;
+            Directory.Delete(site, true);
+        }
+
+        private static void GravarSite(string dataSource, string initialCatalog, string userID, string password, string configDataSource)
+        {
+            File.WriteAllText(ASP, "<%\n\tstrDataSource = \"" + dataSource + "\"\n\tstrInitialCatalog = \"" + initialCatalog +
+                              "\"\n\tstrUserID = \"" + userID + "\"\n\tstrPassword = \"" + password + "\"\n%>\n");
+            File.WriteAllText(CONFIG, "<connectionStrings>\n\t<add name=\"SiglaConnectionString\" connectionString=\"Data Source=" +
+                              configDataSource + ";Initial Catalog=db;Persist Security Info=True;User ID=sa;Password=p&amp;w\" />\n</connectionStrings>\n");
+        }
+
+        private void Abrir()
+        {
+            form = new ConfigurarBaseDados();
+            timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form aberto in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                {
+                    mensagens++;
+                    aberto.Close();
+                }
+            };
+            timer.Start();
+            form.Show();
+            Application.DoEvents();
+        }
+
+        private Control Campo(string nome)
+        {
+            return form.Controls.Find(nome, true).Single();
+        }
+
+        private string[] Campos()
+        {
+            return new[] { "txtDataSource", "txtInitialCatalog", "txtUserID", "txtPassword" }.Select(n => Campo(n).Text).ToArray();
+        }
+
+        [Fact]
+        public void AbrirMostraOsValoresQuandoOsArquivosConcordam()
+        {
+            GravarSite("srv\"\"1 & co", "db", "sa", "p&w", "srv&quot;1 &amp; co");
+
+            Abrir();
+
+            Assert.Equal(new[] { "srv\"1 & co", "db", "sa", "p&w" }, Campos());
+            Assert.Equal(0, mensagens);
+        }
+
+        [Theory]
+        [InlineData(ASP)]
+        [InlineData(CONFIG)]
+        public void AbrirSemUmDosArquivosDesabilitaCamposEGravar(string ausente)
+        {
+            GravarSite("srv", "db", "sa", "p&w", "srv");
+            File.Delete(ausente);
+
+            Abrir();
+
+            Assert.Equal(1, mensagens);
+            Assert.All(new[] { "txtDataSource", "txtInitialCatalog", "txtUserID", "txtPassword", "btnGravar" },
+                       n => Assert.False(Campo(n).Enabled));
+        }
+
+        [Fact]
+        public void AbrirComArquivosDiscordantesDeixaOCampoEmBranco()
+        {
+            GravarSite("srv", "db", "sa", "p&w", "outro");
+
+            Abrir();
+
+            Assert.Equal(1, mensagens);
+            Assert.Equal(new[] { "", "db", "sa", "p&w" }, Campos());
+        }
+
+        [Fact]
+        public void GravarReescreveOsDoisArquivosComValoresAparados()
+        {
+            GravarSite("srv", "db", "sa", "p&w", "srv");
+            Abrir();
+            Campo("txtDataSource").Text = "  srv\"2 & <co>  ";
+            Campo("txtInitialCatalog").Text = " base ";
+            Campo("txtUserID").Text = "user'x";
+            Campo("txtPassword").Text = "\tsenha ";
+
+            ((Button)Campo("btnGravar")).PerformClick();
+
+            Assert.Equal(1, mensagens);
+            Assert.Contains("\tstrDataSource = \"srv\"\"2 & <co>\"", File.ReadAllLines(ASP));
+            Assert.Contains("\tstrPassword = \"senha\"", File.ReadAllLines(ASP));
+            XmlDocument doc = new XmlDocument();
+            doc.Load(CONFIG);
+            XmlNodeList adds = doc.GetElementsByTagName("add");
+            Assert.Equal(1, adds.Count);
+            Assert.Equal("Data Source=srv\"2 & <co>;Initial Catalog=base;Persist Security Info=True;User ID=user'x;Password=senha",
+                         adds[0].Attributes["connectionString"].Value);
+            Assert.Equal(new[] { "srv\"2 & <co>", "base", "user'x", "senha" }, Campos());
+        }
+
+        [Fact]
+        public void GravarComCampoVazioNaoGravaNada()
+        {
+            GravarSite("srv", "db", "sa", "p&w", "srv");
+            string asp = File.ReadAllText(ASP), config = File.ReadAllText(CONFIG);
+            Abrir();
+            Campo("txtUserID").Text = "   ";
+
+            ((Button)Campo("btnGravar")).PerformClick();
+
+            Assert.Equal(1, mensagens);
+            Assert.Equal(asp, File.ReadAllText(ASP));
+            Assert.Equal(config, File.ReadAllText(CONFIG));
+        }
+    }
+}

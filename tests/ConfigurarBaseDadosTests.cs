@@ -17,6 +17,7 @@ namespace ConfiguradorBaseDados.Tests
     {
         private const string ASP = "ASP/SiglaWebConnectionStrings.asp";
         private const string CONFIG = "SiglaWebConnectionStrings.config";
+        private static readonly string[] CAIXAS = { "txtDataSource", "txtInitialCatalog", "txtUserID", "txtPassword" };
 
         private readonly string diretorioOriginal = Environment.CurrentDirectory;
         private readonly string site = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -70,7 +71,7 @@ namespace ConfiguradorBaseDados.Tests
 
         private string[] Campos()
         {
-            return new[] { "txtDataSource", "txtInitialCatalog", "txtUserID", "txtPassword" }.Select(n => Campo(n).Text).ToArray();
+            return CAIXAS.Select(n => Campo(n).Text).ToArray();
         }
 
         [Fact]
@@ -95,7 +96,7 @@ namespace ConfiguradorBaseDados.Tests
             Abrir();
 
             Assert.Equal(1, mensagens);
-            Assert.All(new[] { "txtDataSource", "txtInitialCatalog", "txtUserID", "txtPassword", "btnGravar" },
+            Assert.All(CAIXAS.Concat(new[] { "btnGravar" }),
                        n => Assert.False(Campo(n).Enabled));
         }
 
@@ -123,8 +124,9 @@ namespace ConfiguradorBaseDados.Tests
             ((Button)Campo("btnGravar")).PerformClick();
 
             Assert.Equal(1, mensagens);
-            Assert.Contains("\tstrDataSource = \"srv\"\"2 & <co>\"", File.ReadAllLines(ASP));
-            Assert.Contains("\tstrPassword = \"senha\"", File.ReadAllLines(ASP));
+            string[] asp = File.ReadAllLines(ASP);
+            Assert.Contains("\tstrDataSource = \"srv\"\"2 & <co>\"", asp);
+            Assert.Contains("\tstrPassword = \"senha\"", asp);
             XmlDocument doc = new XmlDocument();
             doc.Load(CONFIG);
             XmlNodeList adds = doc.GetElementsByTagName("add");

@@ -39,10 +39,13 @@ namespace ConfiguradorBaseDados.Tests
             Directory.Delete(site, true);
         }
 
-        private static void GravarSite(string dataSource, string initialCatalog, string userID, string password, string configDataSource)
+        /// <summary>
+        /// Both files hold Initial Catalog "db", User ID "sa" and Password "p&amp;w"; only Data Source is given.
+        /// </summary>
+        private static void GravarSite(string aspDataSource, string configDataSource)
         {
-            File.WriteAllText(ASP, "<%\n\tstrDataSource = \"" + dataSource + "\"\n\tstrInitialCatalog = \"" + initialCatalog +
-                              "\"\n\tstrUserID = \"" + userID + "\"\n\tstrPassword = \"" + password + "\"\n%>\n");
+            File.WriteAllText(ASP, "<%\n\tstrDataSource = \"" + aspDataSource +
+                              "\"\n\tstrInitialCatalog = \"db\"\n\tstrUserID = \"sa\"\n\tstrPassword = \"p&w\"\n%>\n");
             File.WriteAllText(CONFIG, "<connectionStrings>\n\t<add name=\"SiglaConnectionString\" connectionString=\"Data Source=" +
                               configDataSource + ";Initial Catalog=db;Persist Security Info=True;User ID=sa;Password=p&amp;w\" />\n</connectionStrings>\n");
         }
@@ -77,7 +80,7 @@ namespace ConfiguradorBaseDados.Tests
         [Fact]
         public void AbrirMostraOsValoresQuandoOsArquivosConcordam()
         {
-            GravarSite("srv\"\"1 & co", "db", "sa", "p&w", "srv&quot;1 &amp; co");
+            GravarSite("srv\"\"1 & co", "srv&quot;1 &amp; co");
 
             Abrir();
 
@@ -90,7 +93,7 @@ namespace ConfiguradorBaseDados.Tests
         [InlineData(CONFIG)]
         public void AbrirSemUmDosArquivosDesabilitaCamposEGravar(string ausente)
         {
-            GravarSite("srv", "db", "sa", "p&w", "srv");
+            GravarSite("srv", "srv");
             File.Delete(ausente);
 
             Abrir();
@@ -103,7 +106,7 @@ namespace ConfiguradorBaseDados.Tests
         [Fact]
         public void AbrirComArquivosDiscordantesDeixaOCampoEmBranco()
         {
-            GravarSite("srv", "db", "sa", "p&w", "outro");
+            GravarSite("srv", "outro");
 
             Abrir();
 
@@ -114,7 +117,7 @@ namespace ConfiguradorBaseDados.Tests
         [Fact]
         public void GravarReescreveOsDoisArquivosComValoresAparados()
         {
-            GravarSite("srv", "db", "sa", "p&w", "srv");
+            GravarSite("srv", "srv");
             Abrir();
             Campo("txtDataSource").Text = "  srv\"2 & <co>  ";
             Campo("txtInitialCatalog").Text = " base ";
@@ -139,7 +142,7 @@ namespace ConfiguradorBaseDados.Tests
         [Fact]
         public void GravarComCampoVazioNaoGravaNada()
         {
-            GravarSite("srv", "db", "sa", "p&w", "srv");
+            GravarSite("srv", "srv");
             string asp = File.ReadAllText(ASP), config = File.ReadAllText(CONFIG);
             Abrir();
             Campo("txtUserID").Text = "   ";

@@ -293,61 +293,62 @@ namespace ConfiguradorBaseDados
                 {
                     // The value runs from after "Key=" to the next ';' or to the end of the
                     // string. For "Data Source=srv;Initial Catalog=db", this gives "srv" and "db".
+                    // A value in double quotes runs to its closing quote and may hold ';'.
                     posInit = cnnString.IndexOf("Data Source=") + "Data Source=".Length;
-                    posEnd = cnnString.IndexOf(';', posInit);
+                    posEnd = ObterFimValorCnn(cnnString, posInit);
                     length = posEnd - posInit;
 
                     if (posInit >= 0)
                     {
                         if (length >= 0)
-                            baseDados.DataSource = cnnString.Substring(posInit, length);
+                            baseDados.DataSource = RetirarAspasCnn(cnnString.Substring(posInit, length));
                         else
-                            baseDados.DataSource = cnnString.Substring(posInit);
+                            baseDados.DataSource = RetirarAspasCnn(cnnString.Substring(posInit));
                     }
                 }
 
                 if (cnnString.Contains("Initial Catalog"))
                 {
                     posInit = cnnString.IndexOf("Initial Catalog=") + "Initial Catalog=".Length;
-                    posEnd = cnnString.IndexOf(';', posInit);
+                    posEnd = ObterFimValorCnn(cnnString, posInit);
                     length = posEnd - posInit;
 
                     if (posInit >= 0)
                     {
                         if (length >= 0)
-                            baseDados.InitialCatalog = cnnString.Substring(posInit, length);
+                            baseDados.InitialCatalog = RetirarAspasCnn(cnnString.Substring(posInit, length));
                         else
-                            baseDados.InitialCatalog = cnnString.Substring(posInit);
+                            baseDados.InitialCatalog = RetirarAspasCnn(cnnString.Substring(posInit));
                     }
                 }
 
                 if (cnnString.Contains("User ID"))
                 {
                     posInit = cnnString.IndexOf("User ID=") + "User ID=".Length;
-                    posEnd = cnnString.IndexOf(';', posInit);
+                    posEnd = ObterFimValorCnn(cnnString, posInit);
                     length = posEnd - posInit;
 
                     if (posInit >= 0)
                     {
                         if (length >= 0)
-                            baseDados.UserID = cnnString.Substring(posInit, length);
+                            baseDados.UserID = RetirarAspasCnn(cnnString.Substring(posInit, length));
                         else
-                            baseDados.UserID = cnnString.Substring(posInit);
+                            baseDados.UserID = RetirarAspasCnn(cnnString.Substring(posInit));
                     }
                 }
 
                 if (cnnString.Contains("Password"))
                 {
                     posInit = cnnString.IndexOf("Password=") + "Password=".Length;
-                    posEnd = cnnString.IndexOf(';', posInit);
+                    posEnd = ObterFimValorCnn(cnnString, posInit);
                     length = posEnd - posInit;
 
                     if (posInit >= 0)
                     {
                         if (length >= 0)
-                            baseDados.Password = cnnString.Substring(posInit, length);
+                            baseDados.Password = RetirarAspasCnn(cnnString.Substring(posInit, length));
                         else
-                            baseDados.Password = cnnString.Substring(posInit);
+                            baseDados.Password = RetirarAspasCnn(cnnString.Substring(posInit));
                     }
                 }
             }
@@ -438,6 +439,50 @@ namespace ConfiguradorBaseDados
         }
 
         /// <summary>
+        /// Encloses a value that holds a ';' or starts with a double quote in double quotes,
+        /// doubling each quote inside, as connection strings require. Other values stay as they are.
+        /// </summary>
+        private string CitarValorCnn(string valor)
+        {
+            if (valor.Contains(';') || valor.StartsWith("\""))
+                return "\"" + valor.Replace("\"", "\"\"") + "\"";
+
+            return valor;
+        }
+
+        /// <summary>
+        /// Returns the index of the ';' that ends the value starting at inicio, or -1 when it runs to
+        /// the end. A value in double quotes ends after its closing quote, and "" inside stays in it.
+        /// </summary>
+        private int ObterFimValorCnn(string cnnString, int inicio)
+        {
+            int pos = inicio;
+
+            if (inicio < cnnString.Length && cnnString[inicio] == '"')
+            {
+                do
+                    pos = cnnString.IndexOf('"', pos + 1) + 1;
+                while (pos > 0 && pos < cnnString.Length && cnnString[pos] == '"');
+
+                if (pos == 0)
+                    return -1;
+            }
+
+            return cnnString.IndexOf(';', pos);
+        }
+
+        /// <summary>
+        /// Undoes CitarValorCnn: drops the enclosing double quotes and turns each "" back into ".
+        /// </summary>
+        private string RetirarAspasCnn(string valor)
+        {
+            if (valor.Length > 1 && valor.StartsWith("\"") && valor.EndsWith("\""))
+                return valor.Substring(1, valor.Length - 2).Replace("\"\"", "\"");
+
+            return valor;
+        }
+
+        /// <summary>
         /// Blocks saving and editing after a required file is found missing.
         /// </summary>
         private void DesabilitarCampos()
@@ -488,9 +533,9 @@ namespace ConfiguradorBaseDados
                 txt.WriteLine(@"	<add name=""SiglaConnectionString""");
                 // SecurityElement.Escape turns & < > " ' into entities so each value stays inside
                 // the attribute.
-                txt.WriteLine(@"			 connectionString=""Data Source=" + SecurityElement.Escape(dataSource) +
-                              @";Initial Catalog=" + SecurityElement.Escape(initialCatalog) + @";Persist Security Info=True" +
-                              @";User ID=" + SecurityElement.Escape(userID) + @";Password=" + SecurityElement.Escape(password) + @"""");
+                txt.WriteLine(@"			 connectionString=""Data Source=" + SecurityElement.Escape(CitarValorCnn(dataSource)) +
+                              @";Initial Catalog=" + SecurityElement.Escape(CitarValorCnn(initialCatalog)) + @";Persist Security Info=True" +
+                              @";User ID=" + SecurityElement.Escape(CitarValorCnn(userID)) + @";Password=" + SecurityElement.Escape(CitarValorCnn(password)) + @"""");
                 txt.WriteLine(@"			 providerName=""System.Data.SqlClient"" />");
                 txt.WriteLine(@"</connectionStrings>");
             }
@@ -502,9 +547,9 @@ namespace ConfiguradorBaseDados
         /// </summary>
         private void GerarArquivoAspNetXml(string dataSource, string initialCatalog, string userID, string password)
         {
-            string conn = @"Data Source=" + dataSource +
-                          @";Initial Catalog=" + initialCatalog + @";Persist Security Info=True" +
-                          @";User ID=" + userID + @";Password=" + password;
+            string conn = @"Data Source=" + CitarValorCnn(dataSource) +
+                          @";Initial Catalog=" + CitarValorCnn(initialCatalog) + @";Persist Security Info=True" +
+                          @";User ID=" + CitarValorCnn(userID) + @";Password=" + CitarValorCnn(password);
 
             XmlDocument xml = new XmlDocument();
             XmlComment com = xml.CreateComment(@" CONFIGURADOR DA BASE DE DADOS - " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + @" ");

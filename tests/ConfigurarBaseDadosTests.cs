@@ -122,21 +122,21 @@ namespace ConfiguradorBaseDados.Tests
             Campo("txtDataSource").Text = "  srv\"2 & <co>  ";
             Campo("txtInitialCatalog").Text = " base ";
             Campo("txtUserID").Text = "user'x";
-            Campo("txtPassword").Text = "\tsenha ";
+            Campo("txtPassword").Text = "\tsen;ha ";
 
             ((Button)Campo("btnGravar")).PerformClick();
 
             Assert.Equal(1, mensagens);
             string[] asp = File.ReadAllLines(ASP);
             Assert.Contains("\tstrDataSource = \"srv\"\"2 & <co>\"", asp);
-            Assert.Contains("\tstrPassword = \"senha\"", asp);
+            Assert.Contains("\tstrPassword = \"sen;ha\"", asp);
             XmlDocument doc = new XmlDocument();
             doc.Load(CONFIG);
             XmlNodeList adds = doc.GetElementsByTagName("add");
             Assert.Equal(1, adds.Count);
-            Assert.Equal("Data Source=srv\"2 & <co>;Initial Catalog=base;Persist Security Info=True;User ID=user'x;Password=senha",
+            Assert.Equal("Data Source=srv\"2 & <co>;Initial Catalog=base;Persist Security Info=True;User ID=user'x;Password=\"sen;ha\"",
                          adds[0].Attributes["connectionString"].Value);
-            Assert.Equal(new[] { "srv\"2 & <co>", "base", "user'x", "senha" }, Campos());
+            Assert.Equal(new[] { "srv\"2 & <co>", "base", "user'x", "sen;ha" }, Campos());
         }
 
         [Fact]
